@@ -14,7 +14,7 @@ public class GameTests
         Console.SetOut(output);
     }
 
-    static Player Launch(bool withGameId = true) => withGameId ? new Player(Package, "Example Dev", "1234567") : new Player(Package, "Example Dev");
+    static Player Launch(bool withGameId = true) => new Player(Package, "Example Dev", withGameId ? "1234567" : null);
 
     string Printed()
     {
