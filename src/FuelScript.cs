@@ -59,8 +59,8 @@ public class FuelScript : MonoBehaviour
     public void ClickRate()
     {
         PlayerPrefs.SetInt("RateDialog", 1);
-        // RateDialog.Awake writes this key on every run, as a single space when its field is null.
-        if (PlayerPrefs.HasKey("packagename"))
+        // RateDialog.Awake stores a single space when it has no package name.
+        if (!string.IsNullOrWhiteSpace(packageName))
         {
             Application.OpenURL("market://details?id=" + packageName);
         }
