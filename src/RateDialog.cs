@@ -10,9 +10,9 @@ public class RateDialog : MonoBehaviour
     public string developerName;
     void Awake()
     {
-        int a = PlayerPrefs.GetInt("RateNumber",0);
+        int rateNumber = PlayerPrefs.GetInt("RateNumber",0);
         // The prompt shows on the first run only. The count then grows by one on each Awake.
-        if(a==0)
+        if(rateNumber==0)
         {
             this.gameObject.SetActive(true);
         }
@@ -20,8 +20,8 @@ public class RateDialog : MonoBehaviour
         {
             this.gameObject.SetActive(false);
         }
-        a++;
-        PlayerPrefs.SetInt("RateNumber", a);
+        rateNumber++;
+        PlayerPrefs.SetInt("RateNumber", rateNumber);
         if (packageName != null)
         {
             PlayerPrefs.SetString("packagename", packageName);
